@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Xml.Linq;
+using Xunit;
+
+namespace SystemService
+{
+    public class XMLConfigToolTests
+    {
+        private readonly XMLConfigTool tool = new XMLConfigTool();
+
+        private static string WriteFile()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<Config><Port>80</Port><Db><Host>a</Host></Db></Config>");
+            return path;
+        }
+
+        [Fact]
+        public void GetXMLValues_ReadsSetting()
+        {
+            Assert.Equal("80", tool.GetXMLValues(WriteFile(), "Port"));
+        }
+
+        [Fact]
+        public void SetXMLValues_SetsSettingInSection()
+        {
+            string path = WriteFile();
+            tool.SetXMLValues("Db", "Host", "b", path);
+            Assert.Equal("b", XDocument.Load(path).Root.Element("Db").Element("Host").Value);
+        }
+
+        [Fact]
+        public void AppendChild_AddsSetting()
+        {
+            string path = WriteFile();
+            Assert.True(tool.AppendChild(path, "Name", "x", out string msg));
+            Assert.Equal("", msg);
+            Assert.Equal("x", XDocument.Load(path).Root.Element("Name").Value);
+        }
+
+        [Fact]
+        public void UpdateChild_ChangesSetting()
+        {
+            string path = WriteFile();
+            Assert.True(tool.UpdateChild(path, "Port", "8080", out string msg));
+            Assert.Equal("8080", XDocument.Load(path).Root.Element("Port").Value);
+        }
+
+        [Fact]
+        public void DeleteChild_RemovesSetting()
+        {
+            string path = WriteFile();
+            Assert.True(tool.DeleteChild(path, "Port", out string msg));
+            Assert.Null(XDocument.Load(path).Root.Element("Port"));
+        }
+
+        [Fact]
+        public void MissingFile_EditsReturnFalseWithMessage()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            Assert.False(tool.AppendChild(path, "Port", "1", out string msg));
+            Assert.Contains(path, msg);
+            Assert.False(tool.UpdateChild(path, "Port", "1", out msg));
+            Assert.Contains(path, msg);
+            Assert.False(tool.DeleteChild(path, "Port", out msg));
+            Assert.Contains(path, msg);
+        }
+
+        [Fact]
+        public void MissingSettingOrSection_ReadReturnsMessageAndSetLeavesFile()
+        {
+            string path = WriteFile();
+            Assert.Equal(new NullReferenceException().Message, tool.GetXMLValues(path, "Nope"));
+            string before = File.ReadAllText(path);
+            tool.SetXMLValues("Nope", "Host", "b", path);
+            Assert.Equal(before, File.ReadAllText(path));
+        }
+    }
+}
