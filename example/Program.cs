@@ -13,8 +13,7 @@ namespace SystemService
             string msg;
 
             Console.WriteLine("GetXMLValues Port: " + tool.GetXMLValues(path, "Port"));
-            tool.SetXMLValues("Db", "Host", "127.0.0.1", path);
-            Console.WriteLine("SetXMLValues Db/Host done");
+            Console.WriteLine("SetXMLValues Db/Host: " + tool.SetXMLValues("Db", "Host", "127.0.0.1", path));
             Console.WriteLine("AppendChild Name: " + tool.AppendChild(path, "Name", "demo", out msg) + " " + msg);
             Console.WriteLine("UpdateChild Port: " + tool.UpdateChild(path, "Port", "8080", out msg) + " " + msg);
             Console.WriteLine("DeleteChild Debug: " + tool.DeleteChild(path, "Debug", out msg) + " " + msg);

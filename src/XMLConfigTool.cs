@@ -40,22 +40,23 @@ namespace SystemService
         /// <param name="XMLChildName">配置子节点名称</param>
         /// <param name="XMLChildValues">节点值</param>
         /// <param name="FilePath">配置文件路径</param>
-        public void SetXMLValues(string RootXML, string XMLChildName, string XMLChildValues, string FilePath)
+        public bool SetXMLValues(string RootXML, string XMLChildName, string XMLChildValues, string FilePath)
         {
             try
             {
                 document = XDocument.Load(FilePath);
                 root = document.Root;
                 // Element returns the first child with this name, or null if there is none; a
-                // missing section makes the next line throw, the catch absorbs it, and the file is
+                // missing section makes the next line throw, the catch returns false, and the file is
                 // not saved.
                 root = root.Element(RootXML);
                 root.SetElementValue(XMLChildName, XMLChildValues);
                 document.Save(FilePath);
+                return true;
             }
             catch (Exception abc)
             {
-
+                return false;
             }
         }
 
@@ -74,7 +75,7 @@ namespace SystemService
                 // Adds the element when no child of that name exists, otherwise sets the first
                 // match's value, so <Port>80</Port> with "8080" becomes <Port>8080</Port>.
                 root.SetElementValue(ChildName, ChildValues);
-                root.Save(FilePath);
+                document.Save(FilePath);
                 ExceptionMsg = "";
                 return true;
             }
@@ -97,7 +98,7 @@ namespace SystemService
                 // A null value removes the first child of that name; if there is none, nothing
                 // changes and true is still returned.
                 root.SetElementValue(ChildName, null);
-                root.Save(FilePath);
+                document.Save(FilePath);
                 ExceptionMsg = "";
                 return true;
             }
@@ -118,7 +119,7 @@ namespace SystemService
                 document = XDocument.Load(FilePath);
                 root = document.Root;
                 root.SetElementValue(ChildName, ChildValues);
-                root.Save(FilePath);
+                document.Save(FilePath);
                 ExceptionMsg = "";
                 return true;
             }
@@ -147,7 +148,7 @@ namespace SystemService
             }
             catch (Exception abc)
             {
-                return abc.Message;
+                return null;
             }
         }
     }

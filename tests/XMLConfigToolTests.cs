@@ -12,7 +12,7 @@ namespace SystemService
         private static string WriteFile()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllText(path, "<Config><Port>80</Port><Db><Host>a</Host></Db></Config>");
+            File.WriteAllText(path, "<!--c--><Config><Port>80</Port><Db><Host>a</Host></Db></Config>");
             return path;
         }
 
@@ -26,7 +26,7 @@ namespace SystemService
         public void SetXMLValues_SetsSettingInSection()
         {
             string path = WriteFile();
-            tool.SetXMLValues("Db", "Host", "b", path);
+            Assert.True(tool.SetXMLValues("Db", "Host", "b", path));
             Assert.Equal("b", XDocument.Load(path).Root.Element("Db").Element("Host").Value);
         }
 
@@ -37,6 +37,7 @@ namespace SystemService
             Assert.True(tool.AppendChild(path, "Name", "x", out string msg));
             Assert.Equal("", msg);
             Assert.Equal("x", XDocument.Load(path).Root.Element("Name").Value);
+            Assert.Contains("<!--c-->", File.ReadAllText(path));
         }
 
         [Fact]
@@ -45,6 +46,7 @@ namespace SystemService
             string path = WriteFile();
             Assert.True(tool.UpdateChild(path, "Port", "8080", out string msg));
             Assert.Equal("8080", XDocument.Load(path).Root.Element("Port").Value);
+            Assert.Contains("<!--c-->", File.ReadAllText(path));
         }
 
         [Fact]
@@ -53,6 +55,7 @@ namespace SystemService
             string path = WriteFile();
             Assert.True(tool.DeleteChild(path, "Port", out string msg));
             Assert.Null(XDocument.Load(path).Root.Element("Port"));
+            Assert.Contains("<!--c-->", File.ReadAllText(path));
         }
 
         [Fact]
@@ -71,9 +74,9 @@ namespace SystemService
         public void MissingSettingOrSection_ReadReturnsMessageAndSetLeavesFile()
         {
             string path = WriteFile();
-            Assert.Equal(new NullReferenceException().Message, tool.GetXMLValues(path, "Nope"));
+            Assert.Null(tool.GetXMLValues(path, "Nope"));
             string before = File.ReadAllText(path);
-            tool.SetXMLValues("Nope", "Host", "b", path);
+            Assert.False(tool.SetXMLValues("Nope", "Host", "b", path));
             Assert.Equal(before, File.ReadAllText(path));
         }
     }
