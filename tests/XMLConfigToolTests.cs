@@ -71,7 +71,7 @@ namespace SystemService
         }
 
         [Fact]
-        public void MissingSettingOrSection_ReadReturnsMessageAndSetLeavesFile()
+        public void MissingSettingOrSection_ReadReturnsNullAndSetReturnsFalse()
         {
             string path = WriteFile();
             Assert.Null(tool.GetXMLValues(path, "Nope"));
