@@ -54,7 +54,7 @@ namespace SystemService
                 document.Save(FilePath);
                 return true;
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 return false;
             }
@@ -146,7 +146,7 @@ namespace SystemService
                 // so this line throws and the catch handles it.
                 return OneChild.Value;
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 return null;
             }
